@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// Picks the car tagged "car6" when a touch begins on it, stores its index and hides the other five
+/// cars.
+/// </summary>
+public class touchcar5 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		foreach(Touch touch in Input.touches)
+		{
+			
+			if(touch.phase == TouchPhase.Began)
+			{
+				// Every began touch is aimed with the first touch's position, so a second finger
+				// still raycasts from the first finger.
+				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+				RaycastHit hit;
+				if(Physics.Raycast(ray,out hit))
+				{
+					if(hit.transform.gameObject.tag == "car6")
+					{
+						
+						GameObject mobCamera = GameObject.Find("Main Camera");
+						
+						Camera CarCamera = mobCamera.GetComponent<Camera>();
+						CarCamera.fieldOfView = 27;
+						
+						SelectCar1 SelectCarScript = mobCamera.GetComponent<SelectCar1>();
+						
+						if(mobCamera)
+						{
+							mobCamera.transform.LookAt(this.gameObject.transform);
+							
+							SelectCar1.cartouch = true;
+							
+							SelectCarScript.car1.SetActive(false);
+							SelectCarScript.car2.SetActive(false);
+							SelectCarScript.car3.SetActive(false);
+							SelectCarScript.car4.SetActive(false);
+							SelectCarScript.car5.SetActive(false);
+						}
+						
+						// The saved index is 5 for the car tagged "car6", one less than the tag
+						// number; car6 itself stays active.
+						PlayerPrefs.SetInt("UserCar",5);
+						
+						SelectCar1.cartouch = true;
+					}
+				}
+			}
+		}
+	}
+}
