@@ -579,10 +579,10 @@ public class CareerMode : MonoBehaviour
             UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
             UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 35;
-            // This level counts up from 0 like levels 1 to 9, but TimeOn is set to true.
+            // This level counts up from 0 like levels 1 to 9, so TimeOn is false.
             timer = 0;
             StartCoroutine("gotimer1");
-            GetComponent<GameOver>().TimeOn = true;
+            GetComponent<GameOver>().TimeOn = false;
             GetComponent<GameOver>().starscore = 500;
         }
         else if (LevelNo == 27)
@@ -734,8 +734,8 @@ public class CareerMode : MonoBehaviour
 
     public void boosterClick()
     {
-        // The boost button is disabled after one use. Only a scene reload makes it clickable
-        // again.
+        // The boost button is disabled after one use. DriveMe makes it clickable again ten
+        // seconds later.
         Buster.interactable = false;
         GameObject CarName = GameObject.FindWithTag("UserCar");
         DriveMe script = CarName.GetComponent<DriveMe>();
@@ -1044,7 +1044,7 @@ public class CareerMode : MonoBehaviour
     }
     public void ChooseLevelBack()
     {
-        Application.LoadLevel("ChooseMode");
+        Application.LoadLevel("Main");
     }
 
     public void RetryClick()

@@ -58,8 +58,8 @@ public class CareerModeLanguage : MonoBehaviour {
 		// keeps whatever language the manager already has.
 		if(PlayerPrefs.GetInt("Localize_Language")==1)
 		{
-			// Code 1 maps to "zh-CHT" here, while LanguageHandler stores 1 from its simplified
-			// Chinese button, so the two files must be changed together.
+			// Code 1 maps to "zh-CHT", as LanguageHandler stores it from its traditional Chinese
+			// button, so the two files must be changed together.
 			LanguageManager.Instance.ChangeLanguage("zh-CHT");
 		}
 		else if(PlayerPrefs.GetInt("Localize_Language")==2)

@@ -115,16 +115,22 @@ public class DriveMe : MonoBehaviour
 	
 
 	/// <summary>
-	/// Enables the playarea Buster button again ten seconds after BusterStart. It uses playarea
-	/// even in career mode.
+	/// Enables the mode script's Buster button again ten seconds after BusterStart.
 	/// </summary>
 	IEnumerator BusterOff()
 	{				
 		yield return new WaitForSeconds(10);
 		
 		GameObject g1 = GameObject.Find("Main Camera");
-		playarea pa = g1.GetComponent<playarea>();
-		pa.Buster.interactable = true;
+		if(CareerModePlayArea == 1)
+		{
+			g1.GetComponent<CareerMode>().Buster.interactable = true;
+		}
+		else
+		{
+			playarea pa = g1.GetComponent<playarea>();
+			pa.Buster.interactable = true;
+		}
 		
 		StopCoroutine("BusterOff");
 	}
@@ -158,9 +164,14 @@ public class DriveMe : MonoBehaviour
 	
 	void Update ()
 	{	
-		// Speed is read each frame from the car controller. The takeoff test and the dust test
-		// both use it.
+		// Speed is read each frame from the car controller. The takeoff test, the dust test and
+		// the engine sounds use it.
 		speed  = gameObject.GetComponent<RCC_CarControllerV3>().speed;
+		if(BGSound.Instance)
+		{
+			BGSound.Instance.CurentSpeed = speed;
+			BGSound.Instance.IsACCELARATING = gameObject.GetComponent<RCC_CarControllerV3>().gasInput > 0;
+		}
 		DhuvadoStart();
 		GameOverCheck();
 

@@ -71,8 +71,7 @@ public class LanguageHandler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stores code 1, which ChangeLanguage turns into "zh-CHT", so the button name and the loaded
-	/// culture differ.
+	/// Stores code 2, which ChangeLanguage turns into "zh-CHS".
 	/// </summary>
 	public void ChineseSimplifiedClick()
 	{
@@ -80,20 +79,20 @@ public class LanguageHandler : MonoBehaviour {
 
 		// The code goes to PlayerPrefs first because ChangeLanguage reads it back from there
 		// rather than taking a parameter.
-		PlayerPrefs.SetInt ("Localize_Language", 1);
+		PlayerPrefs.SetInt ("Localize_Language", 2);
 
 		ChangeLanguage ();
 
 		Languages.enabled = false;
 	}
 	/// <summary>
-	/// Stores code 2, which ChangeLanguage turns into "zh-CHS".
+	/// Stores code 1, which ChangeLanguage turns into "zh-CHT".
 	/// </summary>
 	public void ChineseTraditionalClick()
 	{
 		FindSoundObj ();
 
-		PlayerPrefs.SetInt ("Localize_Language", 2);
+		PlayerPrefs.SetInt ("Localize_Language", 1);
 
 		ChangeLanguage ();
 

@@ -1,12 +1,14 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections;
 
 /// <summary>
 /// Shows the car stored under "UserCar" along with its figures.
 /// </summary>
 public class SelectCar : MonoBehaviour {
 
-    public GameObject car1, car2, car3 , car4;
+    public GameObject car1, car2, car3 , car4, car5, car6;
+    public static bool cartouch;
     private int _currentID;
 
     public GameObject showdetails;
@@ -126,6 +128,10 @@ public class SelectCar : MonoBehaviour {
 
 void BTSound()
 {
+    if (PlayerPrefs.GetInt("sound2") != 1)
+    {
+        GameObject.Find("forSound").GetComponent<BGSound>().BTEffect();
+    }
 }
 
     public void getLeftHit()
@@ -152,5 +158,17 @@ void BTSound()
     {
         BTSound();
         StartCoroutine("checkInternetConnection2");
+    }
+
+    IEnumerator checkInternetConnection2()
+    {
+        WWW www = new WWW("http://google.com");
+        yield return www;
+        if (www.error == null)
+        {
+            GameObject gos = GameObject.Find("forAdd");
+            GoogleMobileAdsDemoScript gss = gos.GetComponent<GoogleMobileAdsDemoScript>();
+            gss.Show_R();
+        }
     }
 }

@@ -18,9 +18,7 @@ public class touchcar5 : MonoBehaviour {
 			
 			if(touch.phase == TouchPhase.Began)
 			{
-				// Every began touch is aimed with the first touch's position, so a second finger
-				// still raycasts from the first finger.
-				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+				Ray ray = Camera.main.ScreenPointToRay(touch.position);
 				RaycastHit hit;
 				if(Physics.Raycast(ray,out hit))
 				{
@@ -32,13 +30,13 @@ public class touchcar5 : MonoBehaviour {
 						Camera CarCamera = mobCamera.GetComponent<Camera>();
 						CarCamera.fieldOfView = 27;
 						
-						SelectCar1 SelectCarScript = mobCamera.GetComponent<SelectCar1>();
+						SelectCar SelectCarScript = mobCamera.GetComponent<SelectCar>();
 						
 						if(mobCamera)
 						{
 							mobCamera.transform.LookAt(this.gameObject.transform);
 							
-							SelectCar1.cartouch = true;
+							SelectCar.cartouch = true;
 							
 							SelectCarScript.car1.SetActive(false);
 							SelectCarScript.car2.SetActive(false);
@@ -51,7 +49,7 @@ public class touchcar5 : MonoBehaviour {
 						// number; car6 itself stays active.
 						PlayerPrefs.SetInt("UserCar",5);
 						
-						SelectCar1.cartouch = true;
+						SelectCar.cartouch = true;
 					}
 				}
 			}
