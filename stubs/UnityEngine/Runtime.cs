@@ -62,23 +62,32 @@ namespace UnityEngine
 			now += Time.deltaTime;
 			List<MonoBehaviour> starting;
 			while ((starting = Live().Where(b => !b.started).ToList()).Count > 0)
-				foreach (MonoBehaviour b in starting) if (!b.started) { b.started = true; b.Send("Start"); }
+				foreach (MonoBehaviour b in starting)
+					if (!b.started && !b.destroyed && b.enabled && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start"); }
 			for (; now >= fixedDue - 1e-6 && Time.timeScale > 0; fixedDue += FrameTime)
-				foreach (MonoBehaviour b in Live()) b.Send("FixedUpdate");
-			foreach (MonoBehaviour b in Live()) b.Send("Update");
+				foreach (MonoBehaviour b in Live()) Call(b, "FixedUpdate");
+			foreach (MonoBehaviour b in Live()) Call(b, "Update");
 			foreach (Coroutine c in coroutines.ToList())
 			{
 				if (!coroutines.Contains(c)) continue;
 				if (c.owner == null) { coroutines.Remove(c); continue; }
-				if (c.Ready()) c.Step();
+				try { if (c.Ready()) c.Step(); }
+				catch (Exception e) { coroutines.Remove(c); Debug.LogError(e.GetType().Name + ": " + e.Message + " (" + c.owner.GetType().Name + "." + c.name + ")"); }
 			}
 			foreach (var i in invokes.Where(i => now >= i.Item3 - 1e-6).ToList())
 			{
 				invokes.Remove(i);
-				if (i.Item1) i.Item1.Send(i.Item2);
+				if (i.Item1) Call(i.Item1, i.Item2);
 			}
-			foreach (MonoBehaviour b in Live()) b.Send("LateUpdate");
+			foreach (MonoBehaviour b in Live()) Call(b, "LateUpdate");
 			return EndOfFrame();
+		}
+
+		/// <summary>As in Unity, a script's exception is logged and the frame goes on.</summary>
+		static void Call(MonoBehaviour b, string message)
+		{
+			try { b.Send(message); }
+			catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message + " (" + b.GetType().Name + "." + message + ")"); }
 		}
 
 		static bool EndOfFrame()
@@ -102,16 +111,16 @@ namespace UnityEngine
 			if (obj.destroyed) return;
 			obj.destroyed = true;
 			GameObject go = obj as GameObject;
-			if (go == null)
+			if (ReferenceEquals(go, null))
 			{
 				((Component)obj).gameObject.components.Remove((Component)obj);
 				return;
 			}
 			foreach (Transform child in go.transform.children.ToList()) DestroyNow(child.gameObject);
 			foreach (Component c in go.components) c.destroyed = true;
-			if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+			if (go.transform.parent) go.transform.parent.children.Remove(go.transform);
 			objects.Remove(go);
-			coroutines.RemoveAll(c => c.owner.gameObject == go);
+			coroutines.RemoveAll(c => ReferenceEquals(c.owner.gameObject, go));
 		}
 
 		/// <summary>The nearest active box collider along the ray, leaving out wheels, boxes that hold the
