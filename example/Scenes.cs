@@ -81,7 +81,10 @@ public static class Scenes
 	{
 		GameObject sound = Obj("forSound");
 		sound.AddComponent<AudioListener>();
-		Fill(sound.AddComponent<BGSound>(), sound.transform);
+		BGSound music = sound.AddComponent<BGSound>();
+		Fill(music, sound.transform);
+		// The menu music plays on awake.
+		music.BackGroundSound.Play();
 		if (GameObject.Find("forAdd") == null)
 		{
 			GameObject ads = Obj("forAdd");
