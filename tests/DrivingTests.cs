@@ -73,11 +73,16 @@ public class DrivingTests
 			Assert.Equal(new Vector3(0, 0, 50), car.position);
 			Assert.Equal(Quaternion.identity.eulerAngles, car.eulerAngles);
 			Assert.Equal(Vector3.zero, Session.Get<Rigidbody>("Car").velocity);
+			// A fan hit 3 s after the wings open, before the flight settles, breaks the fan but does not land the car.
 			GameObject fan = GameObject.Find("Fan1");
-			fan.GetComponent<Fan>().ItsMe();
+			g.Run("click \"Main Camera\" PlaneClick", "wait 3.1", "set Car Rigidbody velocity 0 0 14", "wait 0.1", "collide Car City Fan1");
+			Assert.False(fan.activeSelf);
+			Assert.Null(GameObject.Find("WingTrail1"));
 			Assert.Contains("Car repaired", g.Run("click \"Main Camera\" RepairClick"));
 			Assert.True(fan.activeSelf);
 			Assert.Equal(0, fan.GetComponent<Fan>().Check);
+			Assert.NotNull(GameObject.Find("WingTrail1"));
+			Assert.True(DriveMe.IsFlyCar);
 		}
 	}
 

@@ -18,10 +18,9 @@ namespace UnityEngine
 		/// <summary>The object becomes an asset: out of the scene, found by Resources.Load.</summary>
 		public static void RegisterResource(string path, GameObject asset)
 		{
-			MakeAsset(asset);
+			asset.isAsset = asset.keep = true;
 			Engine.resources[path] = asset;
 		}
-		public static void MakeAsset(GameObject asset) { asset.isAsset = true; asset.keep = true; }
 
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
