@@ -59,7 +59,8 @@ public sealed class Session : IDisposable
 					using (TcpClient client = await proxy.AcceptTcpClientAsync())
 					{
 						NetworkStream s = client.GetStream();
-						await s.ReadAsync(new byte[4096], 0, 4096);
+						StreamReader request = new StreamReader(s);
+						while (!string.IsNullOrEmpty(await request.ReadLineAsync())) { }
 						byte[] answer = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
 						await s.WriteAsync(answer, 0, answer.Length);
 					}

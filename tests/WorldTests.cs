@@ -14,7 +14,7 @@ public class WorldTests
 			CamHandle cam = Session.Get<CamHandle>("Main Camera");
 			GameObject car = GameObject.Find("Car");
 			Assert.Same(cam.UserCar[2], car);
-			Assert.Single(cam.UserCar.Where(c => c.activeSelf));
+			Assert.Single(cam.UserCar, c => c.activeSelf);
 			g.Run("set Car Rigidbody velocity 0 0 20", "wait 0.1");
 			Assert.Equal(60, Session.Get<Camera>("Main Camera").fieldOfView, 3);
 			Vector3 offset = cam.transform.position - car.transform.position;
