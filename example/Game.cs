@@ -92,11 +92,12 @@ public static class Game
 			case "click":
 				GameObject target = Find(a[1]);
 				object[] args = a.Length > 3 ? new object[] { int.Parse(a[3]) } : new object[0];
-				MonoBehaviour behaviour = target.transform.GetComponentsInChildren<MonoBehaviour>().FirstOrDefault(b => b.gameObject == target
-					&& b.GetType().GetMethod(a[2], args.Select(x => x.GetType()).ToArray()) != null);
+				Type[] signature = args.Select(x => x.GetType()).ToArray();
+				MonoBehaviour behaviour = target.transform.GetComponentsInChildren<MonoBehaviour>()
+					.FirstOrDefault(b => b.gameObject == target && b.GetType().GetMethod(a[2], signature) != null);
 				if (behaviour == null) throw new CommandException(a[1] + " has no button " + a[2]);
 				o.WriteLine("click " + behaviour.GetType().Name + "." + a[2] + (args.Length > 0 ? " " + args[0] : ""));
-				behaviour.GetType().GetMethod(a[2], args.Select(x => x.GetType()).ToArray()).Invoke(behaviour, args);
+				behaviour.GetType().GetMethod(a[2], signature).Invoke(behaviour, args);
 				Frames(0.02f);
 				break;
 			case "wait":
