@@ -11,10 +11,11 @@ using UnityEngine.UI;
 
 public static class Game
 {
-	/// <summary>Starts from the Splash scene, which goes on to ChooseCar.</summary>
-	public static void Start()
+	/// <summary>Starts from the Splash scene, which goes on to ChooseCar, with the prefs kept in the file named, if any.</summary>
+	public static void Start(string prefs = null)
 	{
 		Host.Reset();
+		if (prefs != null) Host.LoadPrefs(prefs);
 		Host.SetScreen(1280, 720);
 		Scenes.Register();
 		Application.LoadLevel("Splash");
@@ -24,8 +25,7 @@ public static class Game
 	public static void Main()
 	{
 		string prefs = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
-		Start();
-		Host.LoadPrefs(prefs);
+		Start(prefs);
 		Console.WriteLine("scene " + Scenes.Current);
 		string line;
 		while ((line = Console.ReadLine()) != null)
