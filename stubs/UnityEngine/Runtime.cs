@@ -253,7 +253,6 @@ namespace UnityEngine
 			catch (Exception e) { return e.Message; }
 		}
 
-		public bool isDone { get { return request.IsCompleted; } }
 		/// <summary>Null on success, else the reason.</summary>
 		public string error { get { return request.IsCompleted ? request.Result : null; } }
 		/// <summary>The frame that resumes a coroutine waiting on this request waits for its answer.</summary>
