@@ -330,10 +330,9 @@ public static class Scenes
 
 	static Transform Path(Transform world, string name, params Vector3[] points)
 	{
-		// The group's own transform is the first waypoint too, as the walkers read it.
+		// The waypoints are children of a group left at the origin.
 		Transform group = Obj(name, world).transform;
-		group.position = points[0];
-		for (int i = 1; i < points.Length; i++) Obj(name + i, group).transform.position = points[i];
+		for (int i = 0; i < points.Length; i++) Obj(name + (i + 1), group).transform.position = points[i];
 		return group;
 	}
 }

@@ -65,9 +65,8 @@ public class AI_Car : MonoBehaviour {
 		path = new List<Transform>();
 		
 		for (int i = 0; i < pathTransforms.Length; i++) {
-			// GetComponentsInChildren also returns pathGroup's own transform, so unless the car is
-			// pathGroup, the group's transform becomes the first waypoint.
-			if(pathTransforms[i]!=transform)
+			// GetComponentsInChildren also returns pathGroup's own transform, which is skipped.
+			if(pathTransforms[i]!=pathGroup)
 			{
 				path.Add(pathTransforms[i]);
 			}

@@ -29,9 +29,8 @@ public class CharacterWalking : MonoBehaviour {
 
 		foreach(Transform item in pathTransForm )
 		{
-			// The results include pathGroup itself, so its root counts as a waypoint unless it is
-			// this object.
-			if( item != transform )
+			// The results include pathGroup itself, which is skipped.
+			if( item != pathGroup )
 			{
 				path.Add (item);
 			}
@@ -90,10 +89,11 @@ public class CharacterWalking : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter(Collider other){
-		// Reset stays false until ResetMe, so repeated hits don't restart the fall or start
-		// another coroutine.
+		// Reset stays false until ResetMe, so repeated hits don't restart the fall. A hit after a
+		// reset stops the earlier check before starting another.
 		if(Reset && other.gameObject.tag=="UserCar"){
 			Walk=false;
+			StopCoroutine ("AccidentCheck");
 			StartCoroutine ("AccidentCheck");
 			GetComponent<Animation> ().Stop ("C1");
 			GetComponent<Animation> ().Play ("death");

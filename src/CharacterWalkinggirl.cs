@@ -23,14 +23,13 @@ public class CharacterWalkinggirl : MonoBehaviour {
 
 	void GetPath()
 	{
-		// The results include pathGroup itself, so its root counts as a waypoint unless it is this
-		// object.
+		// The results include pathGroup itself, which is skipped.
 		Transform[] pathTransForm = pathGroup.GetComponentsInChildren<Transform> ();
 		path = new List<Transform> ();
 
 		foreach(Transform item in pathTransForm )
 		{
-			if( item != transform )
+			if( item != pathGroup )
 			{
 				path.Add (item);
 			}
@@ -88,10 +87,11 @@ public class CharacterWalkinggirl : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter(Collider other){
-		// Reset stays false until ResetMe, so repeated hits don't restart the fall or start
-		// another coroutine.
+		// Reset stays false until ResetMe, so repeated hits don't restart the fall. A hit after a
+		// reset stops the earlier check before starting another.
 		if(Reset && other.gameObject.tag=="UserCar"){
 			Walk=false;
+			StopCoroutine ("AccidentCheck");
 			StartCoroutine ("AccidentCheck");
 			GetComponent<Animation> ().Stop ("C1");
 			GetComponent<Animation> ().Play ("death");

@@ -270,7 +270,8 @@ public class DriveMe : MonoBehaviour
 
 
 			// With the stick centred after takeoff, the car eases back toward level pitch and
-			// roll. Angles above 180 target 360 instead of 0, so Slerp turns the short way.
+			// roll, the heading kept. Angles above 180 target 360 instead of 0, so Lerp turns the
+			// short way.
 			if(JoyObject.transform.localPosition.x == 0)
 			{
 				if (JoyObject.transform.localPosition.y == 0)
@@ -289,7 +290,7 @@ public class DriveMe : MonoBehaviour
 						}
 						
 						Vector3 targetRotation = new Vector3(x, transform.eulerAngles.y, z);
-						transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, targetRotation, Time.deltaTime * 1f);
+						transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, targetRotation, Time.deltaTime * 1f);
 					}
 				}
 			}

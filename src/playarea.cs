@@ -372,7 +372,7 @@ public class playarea : MonoBehaviour
         Time.timeScale = 1;
         Application.LoadLevel("FreeMode");
         GameObject Sound_Object = GameObject.Find("forSound");
-        if (Sound_Object)
+        if (Sound_Object && gameObject.GetComponent<AudioListener>())
         {
             Destroy(gameObject.GetComponent<AudioListener>());
             Sound_Object.AddComponent<AudioListener>();
@@ -428,7 +428,7 @@ public class playarea : MonoBehaviour
         Time.timeScale = 1;
         Application.LoadLevel("ChooseCar");
         GameObject Sound_Object = GameObject.Find("forSound");
-        if (Sound_Object)
+        if (Sound_Object && gameObject.GetComponent<AudioListener>())
         {
             Destroy(gameObject.GetComponent<AudioListener>());
             Sound_Object.AddComponent<AudioListener>();
@@ -439,7 +439,8 @@ public class playarea : MonoBehaviour
         Time.timeScale = 1;
         pause.enabled = false;
         GameObject Sound_Object = GameObject.Find("forSound");
-        if (Sound_Object)
+        // After a resume the listener is already back on "forSound", so it is not added again.
+        if (Sound_Object && gameObject.GetComponent<AudioListener>())
         {
             Destroy(gameObject.GetComponent<AudioListener>());
             Sound_Object.AddComponent<AudioListener>();

@@ -40,7 +40,7 @@ public class WorldTests
 		{
 			g.ToFreeMode();
 			AI_Car ai = Session.Get<AI_Car>("AICar");
-			// Its first waypoint, the path group at (30, 0, 0), is ahead: no steer, full torque.
+			// Its first waypoint, at (30, 0, 0), is ahead (not its group at the origin): no steer, full torque.
 			Assert.Equal(0, ai.FrontLeftWheel.steerAngle, 3);
 			Assert.Equal(20, ai.RearLeftWheel.motorTorque);
 			g.Run("set AICar Transform position 30 0 -2", "wait 0.02");
@@ -92,9 +92,12 @@ public class WorldTests
 		{
 			g.ToFreeMode();
 			CharacterWalkinggirl girl = Session.Get<CharacterWalkinggirl>("Girl");
+			Transform man = GameObject.Find("Man").transform;
 			float z = girl.transform.position.z;
+			// Both walk on to their second waypoint, not to their group at the origin.
 			g.Run("wait 1");
 			Assert.Equal(z + 2, girl.transform.position.z, 1);
+			Assert.Equal(z + 2, man.position.z, 1);
 			g.Run("trigger Girl Car");
 			Assert.False(girl.Walk);
 			Assert.True(girl.GetComponent<Animation>().IsPlaying("death"));
