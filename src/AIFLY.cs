@@ -13,11 +13,11 @@ public class AIFLY : MonoBehaviour {
 	public float currentsteer;
 	public float speed;
 	public Vector3 Center;
-	public Vector3 abc;
+	public Vector3 startPosition;
 
 	void Start () 
 	{	
-		abc = transform.position;
+		startPosition = transform.position;
 		gameObject.GetComponent<Animation>() ["Take 001"].speed = 1f;
 		gameObject.GetComponent<Animation>().Play("Take 001");
 	}
@@ -32,7 +32,7 @@ public class AIFLY : MonoBehaviour {
 		if(other.gameObject.name=="END") 
 		{
 			// Hitting "END" restarts the loop from the position saved in Start.
-			transform.position = abc;
+			transform.position = startPosition;
 		}
 	}
 }

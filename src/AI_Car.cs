@@ -144,12 +144,12 @@ public class AI_Car : MonoBehaviour {
 			yield return new WaitForSeconds (ResetTime);
 			// Positions are rounded to two decimals so small physics jitter still counts as stuck;
 			// x and z must both match.
-			double XX = System.Math.Round (transform.position.x, 2);
-			double ZZ =System.Math.Round (transform.position.z, 2);
-			double XX1 = System.Math.Round (MyLastPosition.x, 2);
-			double ZZ1 = System.Math.Round (MyLastPosition.z, 2);
+			double x = System.Math.Round (transform.position.x, 2);
+			double z =System.Math.Round (transform.position.z, 2);
+			double lastX = System.Math.Round (MyLastPosition.x, 2);
+			double lastZ = System.Math.Round (MyLastPosition.z, 2);
 
-			if (XX1 == XX && ZZ1 == ZZ) {
+			if (lastX == x && lastZ == z) {
 				ResetMe ();
 
 			}

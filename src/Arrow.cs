@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Arrow : MonoBehaviour {
 
-	GameObject foo;
+	GameObject target;
 	public bool lookat=true;
 	void Start () {
 
@@ -21,7 +21,7 @@ public class Arrow : MonoBehaviour {
 			// Unset or negative values also fall into this first branch.
 			if (PlayerPrefs.GetInt ("ParkingPlace") <= 5 || PlayerPrefs.GetInt ("ParkingPlace") == 10 || PlayerPrefs.GetInt ("ParkingPlace") == 20 || PlayerPrefs.GetInt ("ParkingPlace") == 21 || PlayerPrefs.GetInt ("ParkingPlace") == 22 || PlayerPrefs.GetInt ("ParkingPlace") == 25 || PlayerPrefs.GetInt ("ParkingPlace") == 27 || PlayerPrefs.GetInt ("ParkingPlace") == 28) {
 
-				foo = GameObject.FindGameObjectWithTag ("CheckPoint");
+				target = GameObject.FindGameObjectWithTag ("CheckPoint");
                 
             }
 			else if (PlayerPrefs.GetInt ("ParkingPlace") >= 5 && PlayerPrefs.GetInt ("ParkingPlace") <= 7 || 
@@ -29,7 +29,7 @@ public class Arrow : MonoBehaviour {
                 PlayerPrefs.GetInt("ParkingPlace") == 24 || PlayerPrefs.GetInt("ParkingPlace") == 29 || 
                 PlayerPrefs.GetInt("ParkingPlace") == 30 ) {
 
-				foo = GameObject.FindGameObjectWithTag ("RedCheckPoint");
+				target = GameObject.FindGameObjectWithTag ("RedCheckPoint");
 
 			}
 				
@@ -37,7 +37,7 @@ public class Arrow : MonoBehaviour {
                 PlayerPrefs.GetInt("ParkingPlace") == 13 || PlayerPrefs.GetInt("ParkingPlace") == 17 || 
                 PlayerPrefs.GetInt("ParkingPlace") == 18 || PlayerPrefs.GetInt("ParkingPlace") == 23) {
 
-				foo = GameObject.FindGameObjectWithTag ("GreenCheckPoint");
+				target = GameObject.FindGameObjectWithTag ("GreenCheckPoint");
 
 			}
             
@@ -45,25 +45,25 @@ public class Arrow : MonoBehaviour {
                 PlayerPrefs.GetInt("ParkingPlace") == 26)
             {
 
-				foo = GameObject.FindGameObjectWithTag ("YellowCheckPoint");
+				target = GameObject.FindGameObjectWithTag ("YellowCheckPoint");
 
 			}
 			else if (PlayerPrefs.GetInt ("ParkingPlace") == 14 || PlayerPrefs.GetInt ("ParkingPlace") == 29) {
 
-				foo = GameObject.FindGameObjectWithTag ("BlueCheckPoint");
+				target = GameObject.FindGameObjectWithTag ("BlueCheckPoint");
 
 			}
             
 			else if (PlayerPrefs.GetInt ("ParkingPlace") == 16 || PlayerPrefs.GetInt ("ParkingPlace") == 19|| 
                 PlayerPrefs.GetInt("ParkingPlace") == 23 || PlayerPrefs.GetInt("ParkingPlace") == 30) {
 
-				foo = GameObject.FindGameObjectWithTag ("PinkCheckPoint");
+				target = GameObject.FindGameObjectWithTag ("PinkCheckPoint");
                 
             }
-			// foo is a field, so when no branch matches, the arrow keeps facing the last target it
+			// target is a field, so when no branch matches, the arrow keeps facing the last target it
 			// found.
-			if (foo) {
-                transform.LookAt (foo.transform);
+			if (target) {
+                transform.LookAt (target.transform);
             } else {
 				return;
 			}

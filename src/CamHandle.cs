@@ -9,22 +9,22 @@ public class CamHandle : MonoBehaviour {
 	private float zoomRacio = 0.5f;
 	private float DefaultFOV=50;
 	private int camint=0;
-	private int k;
+	private int carIndex;
 	void Start ()
 	{
-		k = PlayerPrefs.GetInt ("UserCar");
+		carIndex = PlayerPrefs.GetInt ("UserCar");
 		for(int i=0;i<UserCar.Length;i++){
 			UserCar[i].SetActive(false);
 		}
 		// The saved index must be within UserCar, or this throws.
-		UserCar [k].SetActive (true);
-		transform.position = UserCar [k].transform.position;
-		transform.rotation = UserCar [k].transform.rotation;
+		UserCar [carIndex].SetActive (true);
+		transform.position = UserCar [carIndex].transform.position;
+		transform.rotation = UserCar [carIndex].transform.rotation;
 	}
 	void LateUpdate ()
 	{
 		var wantedRotationAngle = rotationVector.y;
-		var wantedHeight = UserCar[k].transform.position.y + height;
+		var wantedHeight = UserCar[carIndex].transform.position.y + height;
 		
 		var currentRotationAngle = transform.eulerAngles.y;
 		var currentHeight = transform.position.y;
@@ -33,26 +33,26 @@ public class CamHandle : MonoBehaviour {
 		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		
 		var currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
-		transform.position = UserCar[k].transform.position;
+		transform.position = UserCar[carIndex].transform.position;
 		transform.position -= currentRotation * Vector3.forward * distance;
 		// The lerped height replaces y after the offset, so only the horizontal distance is fixed.
 		transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
-		transform.LookAt(UserCar[k].transform);
+		transform.LookAt(UserCar[carIndex].transform);
 	}
 	void FixedUpdate ()
 	{
 		// Backing up faster than 0.3 in the car's local z turns the camera target 140 degrees from
 		// its heading.
-		if(UserCar[k].transform.InverseTransformDirection(UserCar[k].GetComponent<Rigidbody>().velocity).z < -0.3)
+		if(UserCar[carIndex].transform.InverseTransformDirection(UserCar[carIndex].GetComponent<Rigidbody>().velocity).z < -0.3)
 		{
-			rotationVector.y = UserCar[k].transform.eulerAngles.y + 140f;
+			rotationVector.y = UserCar[carIndex].transform.eulerAngles.y + 140f;
 		}else{
-			rotationVector.y = UserCar[k].transform.eulerAngles.y  ;
+			rotationVector.y = UserCar[carIndex].transform.eulerAngles.y  ;
 		}
 		
-		var acc = UserCar[k].GetComponent<Rigidbody>().velocity.magnitude;
+		var speed = UserCar[carIndex].GetComponent<Rigidbody>().velocity.magnitude;
 		// FOV widens 0.5 degrees per unit of speed, so 20 units gives 60.
-		GetComponent<Camera>().fieldOfView = DefaultFOV + acc * zoomRacio;
+		GetComponent<Camera>().fieldOfView = DefaultFOV + speed * zoomRacio;
 	}
 	/// <summary>
 	/// Toggles between two presets. The inspector height and distance apply only until the first

@@ -72,7 +72,7 @@ public class CareerMode : MonoBehaviour
     /// Index into UserCar taken from the "UserCar" preference. It must be within the array, or
     /// every level setup throws.
     /// </summary>
-    int k = 0;
+    int carIndex = 0;
 
     void Start()
     {
@@ -83,7 +83,7 @@ public class CareerMode : MonoBehaviour
             PlayerPrefs.SetInt("unlockLevel", 1);
             PlayerPrefs.SetInt("1234567", 100);
         }
-        k = PlayerPrefs.GetInt("UserCar");
+        carIndex = PlayerPrefs.GetInt("UserCar");
 
         // These toggle states are reset on every load, so the drive-mode buttons always start from
         // state 0 whatever was saved earlier.
@@ -158,10 +158,10 @@ public class CareerMode : MonoBehaviour
         GameObject go = GameObject.Find("forAdd");
         if (go != null)
         {
-            GoogleMobileAdsDemoScript qwertScript = go.GetComponent<GoogleMobileAdsDemoScript>();
+            GoogleMobileAdsDemoScript adScript = go.GetComponent<GoogleMobileAdsDemoScript>();
             // This assumes the "forAdd" object carries the ad script. If the component is missing,
             // this throws.
-            qwertScript.ShowBannerAds();
+            adScript.ShowBannerAds();
         }
     }
 
@@ -320,8 +320,8 @@ public class CareerMode : MonoBehaviour
         // is not moved and no clock is started.
         if (LevelNo == 1)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             // Levels 1 to 9 use gotimer1. That clock counts up from 0 and has no time limit, so
             // TimeOn is false.
             TargetCP = 5;
@@ -332,8 +332,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 2)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1554.66f, -282.235f, 230.05f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1554.66f, -282.235f, 230.05f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
             TargetCP = 7;
             timer = 0;
             StartCoroutine("gotimer1");
@@ -342,8 +342,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 3)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1468.7f, -282.282f, 221.88f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1468.7f, -282.282f, 221.88f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
             TargetCP = 9;
             timer = 0;
             StartCoroutine("gotimer1");
@@ -352,8 +352,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 4)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 12;
             timer = 0;
             StartCoroutine("gotimer1");
@@ -362,8 +362,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 5)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1562.312f, -282.235f, 146.285f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1562.312f, -282.235f, 146.285f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 15;
             timer = 0;
             StartCoroutine("gotimer1");
@@ -372,8 +372,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 6)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 5;
             timer = 0;
             StartCoroutine("gotimer1");
@@ -382,8 +382,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 7)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 7;
             timer = 0;
             StartCoroutine("gotimer1");
@@ -392,8 +392,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 8)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 9;
             timer = 0;
             StartCoroutine("gotimer1");
@@ -402,8 +402,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 9)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1562.312f, -282.235f, 146.285f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1562.312f, -282.235f, 146.285f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 12;
             timer = 0;
             StartCoroutine("gotimer1");
@@ -413,8 +413,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 10)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 5;
             // From level 10 on, gotimer2 counts down from this value in seconds and shows the
             // times-up screen when it reaches 0. For example, 80 gives 01:20 to collect 5
@@ -426,8 +426,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 11)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1554.66f, -282.235f, 230.05f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1554.66f, -282.235f, 230.05f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
             TargetCP = 5;
             timer = 130;
             StartCoroutine("gotimer2");
@@ -436,8 +436,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 12)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1468.7f, -282.282f, 221.88f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1468.7f, -282.282f, 221.88f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
             TargetCP = 5;
             timer = 100;
             StartCoroutine("gotimer2");
@@ -446,8 +446,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 13)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 7;
             timer = 200;
             StartCoroutine("gotimer2");
@@ -456,8 +456,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 14)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1562.312f, -282.235f, 146.285f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1562.312f, -282.235f, 146.285f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 7;
             timer = 180;
             StartCoroutine("gotimer2");
@@ -466,8 +466,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 15)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 10;
             timer = 250;
             StartCoroutine("gotimer2");
@@ -476,8 +476,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 16)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 9;
             timer = 220;
             StartCoroutine("gotimer2");
@@ -486,8 +486,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 17)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 8;
             timer = 150;
             StartCoroutine("gotimer2");
@@ -496,8 +496,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 18)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1562.312f, -282.235f, 146.285f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1562.312f, -282.235f, 146.285f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 15;
             timer = 320;
             StartCoroutine("gotimer2");
@@ -506,8 +506,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 19)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 15;
             timer = 320;
             StartCoroutine("gotimer2");
@@ -516,8 +516,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 20)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
             TargetCP = 20;
             timer = 280;
             StartCoroutine("gotimer2");
@@ -526,8 +526,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 21)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1469.6f, -282.296f, 103.4f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1469.6f, -282.296f, 103.4f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
             TargetCP = 25;
             timer = 310;
             StartCoroutine("gotimer2");
@@ -536,8 +536,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 22)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 30;
             timer = 350;
             StartCoroutine("gotimer2");
@@ -546,8 +546,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 23)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 30;
             timer = 380;
             StartCoroutine("gotimer2");
@@ -556,8 +556,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 24)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 30;
             timer = 380;
             StartCoroutine("gotimer2");
@@ -566,8 +566,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 25)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1444.94f, -282.296f, 82.39f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
             TargetCP = 40;
             timer = 400;
             StartCoroutine("gotimer2");
@@ -576,8 +576,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 26)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 35;
             // This level counts up from 0 like levels 1 to 9, so TimeOn is false.
             timer = 0;
@@ -587,8 +587,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 27)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 35;
             timer = 300;
             StartCoroutine("gotimer2");
@@ -597,8 +597,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 28)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 50;
             timer = 450;
             StartCoroutine("gotimer2");
@@ -607,8 +607,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 29)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 35;
             timer = 400;
             StartCoroutine("gotimer2");
@@ -617,8 +617,8 @@ public class CareerMode : MonoBehaviour
         }
         else if (LevelNo == 30)
         {
-            UserCar[k].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
-            UserCar[k].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            UserCar[carIndex].transform.localPosition = new Vector3(-1614.9f, -282.244f, 146.32f);
+            UserCar[carIndex].transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
             TargetCP = 40;
             timer = 450;
             StartCoroutine("gotimer2");
@@ -674,7 +674,7 @@ public class CareerMode : MonoBehaviour
     {
         // Clearing the parent keeps the car's world position. The car then no longer moves with,
         // or is placed relative to, its former parent object.
-        UserCar[k].transform.parent = null;
+        UserCar[carIndex].transform.parent = null;
         TargetCanvas.enabled = false; 
         // Example: with 0 of 5 checkpoints collected, this shows "00/05".
         CheckPointText.text = CurrentCheckPoint.ToString("00") + "/" + TargetCP.ToString("00");
@@ -737,16 +737,16 @@ public class CareerMode : MonoBehaviour
         // The boost button is disabled after one use. DriveMe makes it clickable again ten
         // seconds later.
         Buster.interactable = false;
-        GameObject CarName = GameObject.FindWithTag("UserCar");
-        DriveMe script = CarName.GetComponent<DriveMe>();
+        GameObject car = GameObject.FindWithTag("UserCar");
+        DriveMe script = car.GetComponent<DriveMe>();
         script.BusterStart();
     }
 
     public void Reset123Car()
     {
         ClickSound();
-        GameObject CarName = GameObject.FindWithTag("UserCar");
-        DriveMe script = CarName.GetComponent<DriveMe>();
+        GameObject car = GameObject.FindWithTag("UserCar");
+        DriveMe script = car.GetComponent<DriveMe>();
         script.ResetCar();
     }
     void ClickSound()
@@ -819,20 +819,20 @@ public class CareerMode : MonoBehaviour
 
     public void ABSClick()
     {
-        GameObject CarName = GameObject.FindWithTag("UserCar");
-        RCC_CarControllerV3 CarScript = CarName.GetComponent<RCC_CarControllerV3>();
-        DriveMe DriveScript = CarName.GetComponent<DriveMe>();
+        GameObject car = GameObject.FindWithTag("UserCar");
+        RCC_CarControllerV3 CarScript = car.GetComponent<RCC_CarControllerV3>();
+        DriveMe DriveScript = car.GetComponent<DriveMe>();
         // A value of 0, set in Start, means ABS is on. Turning ABS off raises brake torque from
         // 1000 to 1500.
-        int ScriptABS = PlayerPrefs.GetInt("abs1");
-        if (ScriptABS == 0)
+        int absState = PlayerPrefs.GetInt("abs1");
+        if (absState == 0)
         {
             CarScript.ABS = false;
             AbsON.texture = abs1;
             PlayerPrefs.SetInt("abs1", 1);
             CarScript.brakeTorque = 1500f;
         }
-        else if (ScriptABS == 1)
+        else if (absState == 1)
         {
             CarScript.ABS = true;
             AbsON.texture = abs2;
@@ -843,14 +843,14 @@ public class CareerMode : MonoBehaviour
     }
     public void TCClick()
     {
-        GameObject CarName = GameObject.FindWithTag("UserCar");
-        RCC_CarControllerV3 CarScript = CarName.GetComponent<RCC_CarControllerV3>();
-        DriveMe DriveScript = CarName.GetComponent<DriveMe>();
+        GameObject car = GameObject.FindWithTag("UserCar");
+        RCC_CarControllerV3 CarScript = car.GetComponent<RCC_CarControllerV3>();
+        DriveMe DriveScript = car.GetComponent<DriveMe>();
 
         // A value of 0, set in Start, means traction control is on with top speed 100. Turning it
         // off lowers top speed to 70.
-        int ScriptTC = PlayerPrefs.GetInt("tc0");
-        if (ScriptTC == 0)
+        int tcState = PlayerPrefs.GetInt("tc0");
+        if (tcState == 0)
         {
             TcON.texture = tc2;
             PlayerPrefs.SetInt("tc0", 1);
@@ -870,18 +870,18 @@ public class CareerMode : MonoBehaviour
     {
         // Cycles 0, 1, 2, 0 and only changes the icon and the saved value. Any other value is left
         // as it is.
-        int ScriptRE = PlayerPrefs.GetInt("rear0");
-        if (ScriptRE == 0)
+        int rearState = PlayerPrefs.GetInt("rear0");
+        if (rearState == 0)
         {
             Rear.texture = FXF;
             PlayerPrefs.SetInt("rear0", 1);
         }
-        else if (ScriptRE == 1)
+        else if (rearState == 1)
         {
             Rear.texture = Front;
             PlayerPrefs.SetInt("rear0", 2);
         }
-        else if (ScriptRE == 2)
+        else if (rearState == 2)
         {
             Rear.texture = rear1;
             PlayerPrefs.SetInt("rear0", 0);
@@ -892,20 +892,20 @@ public class CareerMode : MonoBehaviour
     {
         // Cycles 0, 1, 2, 0. It also sets "rear0" to 1 for the first state and 0 for the others,
         // without updating the Rear icon.
-        int ScriptAuto = PlayerPrefs.GetInt("auto0");
-        if (ScriptAuto == 0)
+        int autoState = PlayerPrefs.GetInt("auto0");
+        if (autoState == 0)
         {
             Auto.texture = offroad;
             PlayerPrefs.SetInt("auto0", 1);
             PlayerPrefs.SetInt("rear0", 1);
         }
-        else if (ScriptAuto == 1)
+        else if (autoState == 1)
         {
             Auto.texture = none;
             PlayerPrefs.SetInt("auto0", 2);
             PlayerPrefs.SetInt("rear0", 0);
         }
-        else if (ScriptAuto == 2)
+        else if (autoState == 2)
         {
             Auto.texture = auto1;
             PlayerPrefs.SetInt("auto0", 0);
@@ -943,8 +943,8 @@ public class CareerMode : MonoBehaviour
         GameObject go = GameObject.Find("forAdd");    
         if (go != null)
         {
-            GoogleMobileAdsDemoScript qwertScript = go.GetComponent<GoogleMobileAdsDemoScript>();
-            qwertScript.Show_I();
+            GoogleMobileAdsDemoScript adScript = go.GetComponent<GoogleMobileAdsDemoScript>();
+            adScript.Show_I();
         }
         // The interstitial is requested just before leaving for car selection.
         Application.LoadLevel("ChooseCar");
@@ -952,15 +952,15 @@ public class CareerMode : MonoBehaviour
 
     public void RepairClick()
     {
-        GameObject CarName = GameObject.FindWithTag("UserCar");
-        CarDamage2 script = CarName.GetComponent<CarDamage2>();
+        GameObject car = GameObject.FindWithTag("UserCar");
+        CarDamage2 script = car.GetComponent<CarDamage2>();
         script.RepairCAR();
         ChooseControl();
     }
     public void PlaneClick()
     {
-        GameObject CarName = GameObject.FindWithTag("UserCar");
-        DriveMe script = CarName.GetComponent<DriveMe>();
+        GameObject car = GameObject.FindWithTag("UserCar");
+        DriveMe script = car.GetComponent<DriveMe>();
         script.PlaneTakeClick();
     }
 
@@ -1008,8 +1008,8 @@ public class CareerMode : MonoBehaviour
         GameObject go = GameObject.Find("forAdd");
         if (go != null)
         {
-            GoogleMobileAdsDemoScript qwertScript = go.GetComponent<GoogleMobileAdsDemoScript>();
-            qwertScript.MoreGamesLink();
+            GoogleMobileAdsDemoScript adScript = go.GetComponent<GoogleMobileAdsDemoScript>();
+            adScript.MoreGamesLink();
         }
     }
 
@@ -1019,8 +1019,8 @@ public class CareerMode : MonoBehaviour
         GameObject go = GameObject.Find("forAdd");
         if (go != null)
         {
-            GoogleMobileAdsDemoScript qwertScript = go.GetComponent<GoogleMobileAdsDemoScript>();
-            qwertScript.RateUsLink();
+            GoogleMobileAdsDemoScript adScript = go.GetComponent<GoogleMobileAdsDemoScript>();
+            adScript.RateUsLink();
         }
     }
     public void NoInternetOk()

@@ -98,10 +98,10 @@ public class CharacterWalking : MonoBehaviour {
 			GetComponent<Animation> ().Stop ("C1");
 			GetComponent<Animation> ().Play ("death");
 			// The sound object is optional, and the hit still proceeds without it.
-			GameObject StreetGame = GameObject.Find("forSound");
-			if(StreetGame)
+			GameObject soundObject = GameObject.Find("forSound");
+			if(soundObject)
 			{
-				BGSound bgSound = StreetGame.GetComponent<BGSound> ();
+				BGSound bgSound = soundObject.GetComponent<BGSound> ();
 				if(bgSound)
 				{
 					bgSound.CharacteManON();

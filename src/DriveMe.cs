@@ -258,15 +258,15 @@ public class DriveMe : MonoBehaviour
 			// Joystick offset maps to rotation per frame. X roughly half goes to yaw and minus
 			// half to roll; Y a third to negative pitch. Example: x=20, y=30 gives Rotate(-10, 10,
 			// -10).
-			float yValueX =  JoyObject.transform.localPosition.x;
+			float joyX =  JoyObject.transform.localPosition.x;
 		
-			float zValue = yValueX/2 ;
-			float yValueNonX =  -yValueX/2 ;
+			float yaw = joyX/2 ;
+			float roll =  -joyX/2 ;
 			
-			float yValueY =  JoyObject.transform.localPosition.y;
-			float X_Value = -yValueY/3 ;
+			float joyY =  JoyObject.transform.localPosition.y;
+			float pitch = -joyY/3 ;
 
-			transform.Rotate(X_Value , zValue , yValueNonX );
+			transform.Rotate(pitch , yaw , roll );
 
 
 			// With the stick centred after takeoff, the car eases back toward level pitch and
@@ -591,11 +591,11 @@ public class DriveMe : MonoBehaviour
 		GameObject g = GameObject.Find("forSound");		
 		if(g)
 		{				
-			BGSound	cp = g.GetComponent<BGSound>(); 
+			BGSound	bgSound = g.GetComponent<BGSound>(); 
 			
-			if(cp)
+			if(bgSound)
 			{
-				cp.CPPlay();							
+				bgSound.CPPlay();							
 			}
 		}
 	}

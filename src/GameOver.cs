@@ -48,8 +48,8 @@ public class GameOver : MonoBehaviour {
         bGSound.StopCarEngineSound();//------Sound update
         bGSound.playAreaStop();
 
-        GameObject kill = GameObject.FindWithTag("UserCar");
-        kill.GetComponent<RCC_CarControllerV3>().KillEngine();
+        GameObject userCar = GameObject.FindWithTag("UserCar");
+        userCar.GetComponent<RCC_CarControllerV3>().KillEngine();
         
         
         if (TimeOn)

@@ -10,7 +10,7 @@ public class Loading : MonoBehaviour
 
 	public Image LevelSCR;
 	
-	AsyncOperation ASY;
+	AsyncOperation loadOperation;
 	
 	private float	 COUNTER;
 	
@@ -33,15 +33,15 @@ public class Loading : MonoBehaviour
 
 		if(PlayerPrefs.GetInt("CareerMode") == 1)
 		{
-			ASY = Application.LoadLevelAsync("CareerMode");			
+			loadOperation = Application.LoadLevelAsync("CareerMode");			
 		}
 		else
 		{
-			ASY = Application.LoadLevelAsync("FreeMode");						
+			loadOperation = Application.LoadLevelAsync("FreeMode");						
 		}
 
 		// Holds the loaded scene until the counter reaches 100.
-		ASY.allowSceneActivation = false;
+		loadOperation.allowSceneActivation = false;
 		StartCoroutine("StartCounter");
 	}
 
@@ -56,7 +56,7 @@ public class Loading : MonoBehaviour
 			if(COUNTER >= 100 )
 			{
 				StopCoroutine("StartCounter");
-				ASY.allowSceneActivation = true;
+				loadOperation.allowSceneActivation = true;
 			}
 		}
 

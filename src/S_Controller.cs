@@ -24,10 +24,10 @@ public class S_Controller : MonoBehaviour {
         if (PlayerPrefs.GetInt("sound2") != 1)
         {
             //BTEffect
-            var BGsound = GameObject.Find("forSound");
+            var soundObject = GameObject.Find("forSound");
             // Needs an active object named "forSound" with a BGSound component, or this throws.
-            BGSound BGVolume = BGsound.GetComponent<BGSound>();
-            BGVolume.BTEffect();
+            BGSound bgSound = soundObject.GetComponent<BGSound>();
+            bgSound.BTEffect();
         }
         PlayerPrefs.SetInt("Input_Controllers", 0);
         control.enabled = false;
@@ -38,9 +38,9 @@ public class S_Controller : MonoBehaviour {
         if (PlayerPrefs.GetInt("sound2") != 1)
         {
             //BTEffect
-            var BGsound = GameObject.Find("forSound");
-            BGSound BGVolume = BGsound.GetComponent<BGSound>();
-            BGVolume.BTEffect();
+            var soundObject = GameObject.Find("forSound");
+            BGSound bgSound = soundObject.GetComponent<BGSound>();
+            bgSound.BTEffect();
         }
         PlayerPrefs.SetInt("Input_Controllers", 0);
         control.enabled = false;
@@ -51,9 +51,9 @@ public class S_Controller : MonoBehaviour {
         if (PlayerPrefs.GetInt("sound2") != 1)
         {
             //BTEffect
-            var BGsound = GameObject.Find("forSound");
-            BGSound BGVolume = BGsound.GetComponent<BGSound>();
-            BGVolume.BTEffect();
+            var soundObject = GameObject.Find("forSound");
+            BGSound bgSound = soundObject.GetComponent<BGSound>();
+            bgSound.BTEffect();
         }
         // Stored values: 0 for buttons and tilt, 1 for joystick, 2 for wheel.
         PlayerPrefs.SetInt("Input_Controllers", 1);
@@ -65,9 +65,9 @@ public class S_Controller : MonoBehaviour {
         if (PlayerPrefs.GetInt("sound2") != 1)
         {
             //BTEffect
-            var BGsound = GameObject.Find("forSound");
-            BGSound BGVolume = BGsound.GetComponent<BGSound>();
-            BGVolume.BTEffect();
+            var soundObject = GameObject.Find("forSound");
+            BGSound bgSound = soundObject.GetComponent<BGSound>();
+            bgSound.BTEffect();
         }
         PlayerPrefs.SetInt("Input_Controllers", 2);
         control.enabled = false;
@@ -78,9 +78,9 @@ public class S_Controller : MonoBehaviour {
         if (PlayerPrefs.GetInt("sound2") != 1)
         {
             //BTEffect
-            var BGsound = GameObject.Find("forSound");
-            BGSound BGVolume = BGsound.GetComponent<BGSound>();
-            BGVolume.BTEffect();
+            var soundObject = GameObject.Find("forSound");
+            BGSound bgSound = soundObject.GetComponent<BGSound>();
+            bgSound.BTEffect();
         }
         Application.LoadLevel("ChooseLevel");
     }

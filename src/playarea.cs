@@ -392,8 +392,8 @@ public class playarea : MonoBehaviour
 
     {
         GameObject Car = GameObject.FindWithTag("UserCar");
-        CarDamage2 cam = Car.GetComponent<CarDamage2>();
-        cam.RepairCAR();
+        CarDamage2 damage = Car.GetComponent<CarDamage2>();
+        damage.RepairCAR();
     }
     public void PlaneClick()
     {
