@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine.UI;
 using SmartLocalization;
 
@@ -41,31 +42,31 @@ public class CareerMode : MonoBehaviour
     public Texture[] StarSetImg;
     public RawImage[] LockImg;
 
-    public UnityEngine.UI.Button pause123;
-    public UnityEngine.UI.Button gas123;
-    public UnityEngine.UI.Button brack123;
-    public UnityEngine.UI.Button setting123;
-    public UnityEngine.UI.Button gearing123;
+    public Button pause123;
+    public Button gas123;
+    public Button brack123;
+    public Button setting123;
+    public Button gearing123;
 
-    public UnityEngine.UI.Text time;
+    public Text time;
     public int timer = 180;
 
-    public UnityEngine.UI.Text CheckPointText;
-    public UnityEngine.UI.Text TargetSentenceText;
-    public UnityEngine.UI.Text LevelNumberText;
+    public Text CheckPointText;
+    public Text TargetSentenceText;
+    public Text LevelNumberText;
     int LevelNo;
     public Transform LevelCheckPoints;
     [HideInInspector]
-    public System.Collections.Generic.List<Transform> LevelCP;
+    public List<Transform> LevelCP;
     [HideInInspector]
-    public System.Collections.Generic.List<Transform> CurrentCP;
+    public List<Transform> CurrentCP;
     public int CurrentCheckPoint;
     public int TargetCP;
 
-    public UnityEngine.UI.Button Buster;
-    public UnityEngine.UI.RawImage steer;
-    public UnityEngine.UI.RawImage left;
-    public UnityEngine.UI.RawImage right;
+    public Button Buster;
+    public RawImage steer;
+    public RawImage left;
+    public RawImage right;
     public GameObject Joystick;
     public GameObject[] UserCar;
     /// <summary>
@@ -278,7 +279,7 @@ public class CareerMode : MonoBehaviour
         // number is missing or out of order, no later level is collected, so LevelCP[n-1] must
         // stay level n.
         Transform[] childrenPointsT = LevelCheckPoints.GetComponentsInChildren<Transform>();
-        LevelCP = new System.Collections.Generic.List<Transform>();
+        LevelCP = new List<Transform>();
 
         int l = 1;
         for (int i = 0; i < childrenPointsT.Length; i++)
@@ -821,7 +822,6 @@ public class CareerMode : MonoBehaviour
     {
         GameObject car = GameObject.FindWithTag("UserCar");
         RCC_CarControllerV3 CarScript = car.GetComponent<RCC_CarControllerV3>();
-        DriveMe DriveScript = car.GetComponent<DriveMe>();
         // A value of 0, set in Start, means ABS is on. Turning ABS off raises brake torque from
         // 1000 to 1500.
         int absState = PlayerPrefs.GetInt("abs1");
@@ -845,7 +845,6 @@ public class CareerMode : MonoBehaviour
     {
         GameObject car = GameObject.FindWithTag("UserCar");
         RCC_CarControllerV3 CarScript = car.GetComponent<RCC_CarControllerV3>();
-        DriveMe DriveScript = car.GetComponent<DriveMe>();
 
         // A value of 0, set in Start, means traction control is on with top speed 100. Turning it
         // off lowers top speed to 70.

@@ -92,7 +92,6 @@ public class DriveMe : MonoBehaviour
 		{
 			if(path_obj != transform)
 			{				
-			path_objs = ResetPoint.GetComponentsInChildren<Transform>();
 			path.Add(path_obj);
 			}
 		}

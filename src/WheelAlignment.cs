@@ -16,7 +16,7 @@ public class WheelAlignment : MonoBehaviour
 	void Update ()
     {
         // Unity's bool conversion is false for both null and destroyed colliders.
-        if ((bool)correspondingCollider)
+        if (correspondingCollider)
         {
             transform.rotation = correspondingCollider.transform.rotation * Quaternion.Euler(rotationValue, correspondingCollider.steerAngle, 0);
             // Converts rpm to degrees per second (360 / 60 = 6), so 100 rpm gives 600°/s.

@@ -273,7 +273,6 @@ public class playarea : MonoBehaviour
     {
         GameObject car = GameObject.FindWithTag("UserCar");
         RCC_CarControllerV3 carcontrol = car.GetComponent<RCC_CarControllerV3>();
-        DriveMe dm = car.GetComponent<DriveMe>();
 
         // "abs1" set to 0 means ABS is on, which is the state Start sets. Turning ABS off raises
         // brakeTorque from 1000 to 1500. Any value other than 0 or 1 does nothing.
@@ -298,7 +297,6 @@ public class playarea : MonoBehaviour
     {
         GameObject car = GameObject.FindWithTag("UserCar");
         RCC_CarControllerV3 carcontrol = car.GetComponent<RCC_CarControllerV3>();
-        DriveMe dm = car.GetComponent<DriveMe>();
         int val = PlayerPrefs.GetInt("tc0");
 
         // "tc0" set to 0 means TCS is on. Turning it off caps maxspeed at 70 instead of 100. Any
