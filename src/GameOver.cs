@@ -43,9 +43,9 @@ public class GameOver : MonoBehaviour {
     public void gameover()
     {
 
-        GameObject sFX = GameObject.Find("forSound");//--------Sound update
-        BGSound bGSound = sFX.GetComponent<BGSound>();//------Sound update
-        bGSound.StopCarEngineSound();//------Sound update
+        GameObject sFX = GameObject.Find("forSound");
+        BGSound bGSound = sFX.GetComponent<BGSound>();
+        bGSound.StopCarEngineSound();
         bGSound.playAreaStop();
 
         GameObject userCar = GameObject.FindWithTag("UserCar");
